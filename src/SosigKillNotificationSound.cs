@@ -93,6 +93,7 @@ namespace Sellelia
             
             //convert file to audio clip
             AudioClip newAudioClip = request.GetAudioClip();
+            request.Dispose();
             
             //rename clip to file name
             newAudioClip.name = foundFile.Name;

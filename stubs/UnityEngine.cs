@@ -79,7 +79,7 @@ public struct Vector3
     }
 }
 
-public class WWW
+public class WWW : IDisposable
 {
     public float progress;
 
@@ -92,5 +92,9 @@ public class WWW
     public AudioClip GetAudioClip()
     {
         return new AudioClip();
+    }
+
+    public void Dispose()
+    {
     }
 }
