@@ -17,13 +17,13 @@ namespace Sellelia
         public static ConfigEntry<float> DeathSoundVolume;
         
         private static AudioEvent _sosigDeathAudioEvent;
-        private static float _audioClipsLoading;
+        private static float _audioClipLoadProgress;
 
         static SosigKillNotificationSound()
         {
             s_sideloaderPath = Path.Combine(Paths.BepInExRootPath, "Sideloader");
             s_soundPath = Path.Combine(s_sideloaderPath, "SosigKillNotificationSound");
-            _audioClipsLoading = 0;
+            _audioClipLoadProgress = 0;
             
             // The hook is attached in the static constructor, so it is in place before Awake runs.
             // It stays attached even when Awake destroys the component because a folder is
@@ -87,7 +87,7 @@ namespace Sellelia
             // reaches 1.
             while (request.progress < 1)
             {
-                _audioClipsLoading = request.progress;
+                _audioClipLoadProgress = request.progress;
                 yield return null;
             }
             
@@ -113,7 +113,7 @@ namespace Sellelia
                 
                 // request.progress never goes above 1, so this check always passes and the sound
                 // plays even while clips are still loading.
-                if (_audioClipsLoading <= 1)
+                if (_audioClipLoadProgress <= 1)
                 {
                     //play sound
                     SM.PlayGenericSound(_sosigDeathAudioEvent, 
