@@ -80,7 +80,7 @@ namespace Sellelia
         private IEnumerator LoadAudio(FileInfo foundFile)
         {
             //create path for file
-            string path = "file:///" + Path.Combine(s_soundPath, foundFile.FullName);
+            string path = "file:///" + foundFile.FullName;
             
             WWW request = new WWW(path);
             // Polling progress spreads the load over frames. The clip is read only once progress
