@@ -66,7 +66,7 @@ namespace Sellelia
             {
                 foreach (FileInfo foundFile in filesFound)
                 {
-                    //load each audio clip and ad it to the list
+                    //load each audio clip and add it to the list
                     StartCoroutine(LoadAudio(foundFile));
                 }
             }
